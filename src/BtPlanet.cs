@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BtPlanet : MonoBehaviour
+{
+	public static int selectedMap;
+}

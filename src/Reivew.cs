@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Reivew : MonoBehaviour
+{
+	public void Visible ()
+	{
+		gameObject.SetActive (true);
+	}
+}
