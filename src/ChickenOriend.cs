@@ -30,5 +30,6 @@ public class ChickenOriend : Chicken
 			transform.eulerAngles = new Vector3 (0, 0, newAngle);
 			
 		}
+		lastPost = currentPos;
 	}
 }

@@ -12,6 +12,11 @@ public class EnemyBase : MonoBehaviour
 	{
 		thisTransform = transform;  
 	}
+
+	void Update ()
+	{
+		DoUpdate ();
+	}
 	
 	public virtual void Init ()
 	{

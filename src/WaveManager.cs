@@ -271,9 +271,6 @@ public class WaveManager : MonoBehaviour {
 			break;
 		//map 3
 		case 21:
-			// The group is initialised before the campaign check, so a map-2 victory still starts
-			// this group behind the victory screen.
-			group.Init(10,3);
 			if(GameManager.instance.isCampain &&BtPlanet.selectedMap==1){
 				if(PlayerPrefs.GetInt("Campain",0)<BtPlanet.selectedMap+1)
 					PlayerPrefs.SetInt("Campain",BtPlanet.selectedMap+1);
@@ -282,6 +279,7 @@ public class WaveManager : MonoBehaviour {
 				return;
 				
 			}
+			group.Init(10,3);
 			break;
 		case 22:
 			GameManager.instance.TotalEnemy+=1;
