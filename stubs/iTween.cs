@@ -11,7 +11,7 @@ public class iTween : MonoBehaviour
 
 	Hashtable args;
 	List<Vector3> points;
-	float elapsed;
+	float length, elapsed;
 
 	public static void MoveTo (GameObject target, Hashtable args)
 	{
@@ -35,6 +35,8 @@ public class iTween : MonoBehaviour
 				points.AddRange (path);
 			else
 				points.Add ((Vector3) args ["position"]);
+			for (int i = 1; i < points.Count; i++)
+				length += Vector3.Distance (points [i - 1], points [i]);
 		}
 		float time = System.Convert.ToSingle (args ["time"]);
 		elapsed += Time.deltaTime;
@@ -54,9 +56,6 @@ public class iTween : MonoBehaviour
 
 	Vector3 PointAt (float fraction)
 	{
-		float length = 0;
-		for (int i = 1; i < points.Count; i++)
-			length += Vector3.Distance (points [i - 1], points [i]);
 		float along = fraction * length;
 		for (int i = 1; i < points.Count; i++) {
 			float step = Vector3.Distance (points [i - 1], points [i]);
