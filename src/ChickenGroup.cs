@@ -75,11 +75,11 @@ public class ChickenGroup : MonoBehaviour
 				tran.GetComponent<Chicken> ().Init (20 - WaveManager.instance.Wave / 10 * 1.5f);
 				tran.parent = transform;
 				tran.localPosition = pathWay [0];
-				// The same array is reused for every chicken, so only its last waypoint changes
-				// per slot. pathWay needs at least one element.
+				// Each chicken gets its own copy of the path, whose last waypoint is its slot.
+				// pathWay needs at least one element.
 				pathWay [pathWay.Length - 1] = new Vector3 (-(width * col / 2) + c * width, -r * height, 0);
 				Hashtable param = new Hashtable ();
-				param.Add ("path", pathWay);
+				param.Add ("path", pathWay.Clone ());
 				param.Add ("islocal", true);
 				param.Add ("time", 2);
 				param.Add ("orienttopath", true);

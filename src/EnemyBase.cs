@@ -22,6 +22,7 @@ public class EnemyBase : MonoBehaviour
 	{
 		// Integer division: waves 0 to 9 give health 1, and waves 10 to 19 give health 2.
 		health = 1 + WaveManager.instance.Wave / 10;
+		score = 0;
 	}
 
 	public virtual float Health {
@@ -33,8 +34,8 @@ public class EnemyBase : MonoBehaviour
 			if (health < 0) {
 				health = 0;
 			}
-			// The kill score is fixed on the first assignment while score is still 0. For example,
-			// starting health 2 gives 200, and later hits do not change it.
+			// The kill score is fixed on the first assignment after Init, or by a hit from the health
+			// before it. For example, starting health 2 gives 200, and later hits do not change it.
 			if (score == 0)
 				score = health * 100;
 		}
@@ -58,6 +59,8 @@ public class EnemyBase : MonoBehaviour
 	{
 		// Each hit scores damage × 50 before the death check, on top of the kill score.
 		GameManager.instance.Score += damge * 50;
+		if (score == 0)
+			score = health * 100;
 		Health -= damge;
 		if (health <= 0) {
 			OnDeath ();
@@ -69,6 +72,8 @@ public class EnemyBase : MonoBehaviour
 	public virtual void GetHit (float damge)
 	{
 		GameManager.instance.Score += damge * 50;
+		if (score == 0)
+			score = health * 100;
 		Health -= damge;
 		if (health <= 0) {
 			OnDeath ();
@@ -80,6 +85,8 @@ public class EnemyBase : MonoBehaviour
 	public virtual void GetHitBurn (float damge)
 	{
 		GameManager.instance.Score += 50 * damge;
+		if (score == 0)
+			score = health * 100;
 		Health -= damge;
 		if (health <= 0) {
 			OnDeath ();

@@ -580,7 +580,7 @@ public class WaveManager : MonoBehaviour {
 		//map 6
 		case 51:
 			GameManager.instance.TotalEnemy=4;
-			if(GameManager.instance.isCampain &&BtPlanet.selectedMap==0){
+			if(GameManager.instance.isCampain &&BtPlanet.selectedMap==4){
 				if(PlayerPrefs.GetInt("Campain",0)<BtPlanet.selectedMap+1)
 					PlayerPrefs.SetInt("Campain",BtPlanet.selectedMap+1);
 				victory.Visible();

@@ -135,6 +135,10 @@ public class GameTests
 		Assert.Equal ("Lv 1", WaveManager.instance.waveTxt.text);
 		Assert.False (WaveManager.instance.victory.gameObject.activeSelf);
 
+		Output (() => StartAt (51, true, 4));
+		Assert.True (WaveManager.instance.victory.gameObject.activeSelf);
+		Assert.Equal (5, PlayerPrefs.GetInt ("Campain", 0));
+
 		Output (() => StartAt (11));
 		Assert.True (WaveManager.instance.rate.gameObject.activeSelf);
 		Output (() => StartAt (51));
@@ -223,6 +227,13 @@ public class GameTests
 		}
 		Assert.InRange (high, 1.35f, 1.42f);
 		Assert.InRange (low, -1.42f, -1.35f);
+
+		Scene ();
+		WaveManager.instance.group.Init (new[] { new Vector3 (0, 4), Vector3.zero }, 3, 1, 2);
+		Run (2.1f);
+		places = Active ("ChickNormal").Select (c => c.transform.localPosition).ToArray ();
+		for (int c = 0; c < 3; c++)
+			Assert.Contains (places, p => Vector3.Distance (p, new Vector3 (-1.5f + c, 0)) < 0.01f);
 	}
 
 	[Fact]
@@ -239,6 +250,9 @@ public class GameTests
 		Assert.Equal (0, enemy.Health);
 		Assert.False (enemy.gameObject.activeSelf);
 		Assert.Equal (100 + 250 + 300, GameManager.instance.Score);
+		Assert.Same (enemy, Spawn ("ChickFall", 0, 0));
+		enemy.GetHit (1);
+		Assert.Equal (650 + 50 + 100, GameManager.instance.Score);
 
 		EnemyBase falling = Spawn ("ChickFall", 0, -14.9f);
 		Run (0.5f);
