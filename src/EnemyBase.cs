@@ -55,13 +55,13 @@ public class EnemyBase : MonoBehaviour
 		 
 	}
 	
-	public virtual void GetHit (int damge)
+	public virtual void GetHit (int damage)
 	{
 		// Each hit scores damage × 50 before the death check, on top of the kill score.
-		GameManager.instance.Score += damge * 50;
+		GameManager.instance.Score += damage * 50;
 		if (score == 0)
 			score = health * 100;
-		Health -= damge;
+		Health -= damage;
 		if (health <= 0) {
 			OnDeath ();
 		} else {
@@ -69,12 +69,12 @@ public class EnemyBase : MonoBehaviour
 		}
 	}
 
-	public virtual void GetHit (float damge)
+	public virtual void GetHit (float damage)
 	{
-		GameManager.instance.Score += damge * 50;
+		GameManager.instance.Score += damage * 50;
 		if (score == 0)
 			score = health * 100;
-		Health -= damge;
+		Health -= damage;
 		if (health <= 0) {
 			OnDeath ();
 		} else {
@@ -82,12 +82,12 @@ public class EnemyBase : MonoBehaviour
 		}
 	}
 	
-	public virtual void GetHitBurn (float damge)
+	public virtual void GetHitBurn (float damage)
 	{
-		GameManager.instance.Score += 50 * damge;
+		GameManager.instance.Score += 50 * damage;
 		if (score == 0)
 			score = health * 100;
-		Health -= damge;
+		Health -= damage;
 		if (health <= 0) {
 			OnDeath ();
 		} else {
