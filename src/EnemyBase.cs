@@ -140,12 +140,10 @@ public class EnemyBase : MonoBehaviour
 		int rand = Random.Range (0, 1000);
 		// 800 out of 1000 rolls (80%) drop ItemNormal, and the rest drop ItemAll.
 		if (rand < 800) {
-			Transform iem = PathologicalGames.PoolManager.Pools ["Game"].Spawn ("ItemNormal", transform.position, Quaternion.identity);
-			ItemUpgrade iem_up = iem.GetComponent<ItemUpgrade> ();
-			iem_up.Init ();
+			Transform item = PathologicalGames.PoolManager.Pools ["Game"].Spawn ("ItemNormal", transform.position, Quaternion.identity);
+			item.GetComponent<ItemUpgrade> ().Init ();
 		} else {
-			Transform iem =  PathologicalGames.PoolManager.Pools ["Game"].Spawn ("ItemAll", transform.position, Quaternion.identity);
-			
+			PathologicalGames.PoolManager.Pools ["Game"].Spawn ("ItemAll", transform.position, Quaternion.identity);
 		}
 	}
 	
