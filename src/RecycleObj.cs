@@ -6,7 +6,7 @@ public class RecycleObj : MonoBehaviour
     public float timeExist;
     void OnEnable()
     {
-        // Each enable schedules its own despawn timeTime seconds later.
+        // Each enable schedules its own despawn timeExist seconds later.
         Invoke("Deactive", timeExist);
     }
     void Deactive()
